@@ -13,6 +13,8 @@ public class swipeme : MonoBehaviour {
 	private int myTouchCount = 1;
 	public float smoothTime = 200f;
 	private Vector3 velocity = Vector3.zero;
+	private Vector3 velocity2 = Vector3.zero;
+	private Vector3 velocity3 = Vector3.zero;
 	private bool flagg = true;
 	public  Transform target1;
 	public  Transform target2;
@@ -47,8 +49,8 @@ public class swipeme : MonoBehaviour {
 	void Update () {
 	
 		target1.position = Vector3.SmoothDamp(target1.position, position1, ref velocity, smoothTime);
-		target2.position = Vector3.SmoothDamp(target2.position, position2, ref velocity, smoothTime);
-		target3.position = Vector3.SmoothDamp(target3.position, position3, ref velocity, smoothTime);
+		target2.position = Vector3.SmoothDamp(target2.position, position2, ref velocity2, smoothTime);
+		target3.position = Vector3.SmoothDamp(target3.position, position3, ref velocity3, smoothTime);
 	
 		if(flagg){
 			for(int i=0; i<Input.touchCount; i++)
