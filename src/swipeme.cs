@@ -79,6 +79,7 @@ public class swipeme : MonoBehaviour {
 						end_pos=Vector2.zero;
 					}
 					if(touch.phase == TouchPhase.Ended && i == myTouchCount){
+						flagg=false;
 						StartCoroutine("waitt");
 						
 						// limit 1 allows both directions, 2 only left and 0 only right; the two

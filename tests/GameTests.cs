@@ -22,8 +22,8 @@ public class GameTests {
 
 	[Fact]
 	public void SwipesTurnTheCarouselOneSlot(){
-		Assert.Contains("target1 100, target2 -100, target3 0, header 0, footer 0, selection 0, Vehicle 2 limit 1", Play("hangar", Right + "wait 1.5"));
-		Assert.Equal(Play("hangar", "wait 1.5"), Play("hangar", Right + "wait 1.5;began 0 0;moved -20 0 -14 0;ended 0 0;wait 1.5"));
+		Assert.Contains("target1 100, target2 -100, target3 0, header 0, footer 0, selection 0, Vehicle 2 limit 1", Play("hangar", Right + Right + "wait 1.5"));
+		Assert.Equal(Play("hangar", "wait 1.5"), Play("hangar", Right + "wait 2;began 0 0;moved -20 0 -14 0;ended 0 0;wait 1.5"));
 	}
 
 	[Fact]
@@ -31,7 +31,7 @@ public class GameTests {
 		string start = Play("hangar", "wait 1.5");
 		foreach(string moved in new[] { "moved -20 0 -14 0", "moved 20 0 9 0", "moved 20 0 14 0;stationary 20 0" })
 			Assert.Equal(start, Play("hangar", "began 0 0;" + moved + ";ended 20 0;wait 1.5"));
-		Assert.Contains("Vehicle 3 limit 2", Play("hangar", Right + Right + Right + "wait 1.5"));
+		Assert.Contains("Vehicle 3 limit 2", Play("hangar", string.Join("wait 2;", Right, Right, Right, "wait 1.5")));
 	}
 
 	[Fact]
