@@ -34,8 +34,6 @@ public class swipeme : MonoBehaviour {
 	/// eases each aircraft toward its slot.
 	/// </summary>
 	void Start(){
-		vcl=new VehicleSelection1();
-		
 		vcl=(VehicleSelection1)FindObjectOfType(typeof(VehicleSelection1));
 		position1 = target1.position;
 		position2 = target2.position;
@@ -63,13 +61,13 @@ public class swipeme : MonoBehaviour {
 					if(touch.phase == TouchPhase.Began){
 						myTouchCount = i;
 						flagg=true;
-						start_pos = Input.GetTouch(i).deltaPosition;
+						start_pos = touch.deltaPosition;
 					}
 					// deltaPosition is movement since the previous frame, so the swipe is judged
 					// by the last Moved frame, not the total distance travelled.
 					if(touch.phase == TouchPhase.Moved){
 						myTouchCount = i;
-						end_pos = Input.GetTouch(i).deltaPosition;
+						end_pos = touch.deltaPosition;
 					}
 					if(touch.phase == TouchPhase.Stationary){
 						myTouchCount = i;
@@ -82,9 +80,8 @@ public class swipeme : MonoBehaviour {
 						flagg=false;
 						StartCoroutine("waitt");
 						
-						// limit 1 allows both directions, 2 only left and 0 only right; the two
-						// comparisons together mean exactly 1.
-						if(PlayerPrefs.GetInt("limit") <= 1 && PlayerPrefs.GetInt("limit") >= 1){
+						// limit 1 allows both directions, 2 only left and 0 only right.
+						if(PlayerPrefs.GetInt("limit") == 1){
 							// Example: a Began delta of 0 and a last Moved delta of 14 give 14, at
 							// least 10, so the carousel rotates right.
 							if(end_pos.x-start_pos.x>=10){
