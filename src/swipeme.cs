@@ -10,12 +10,12 @@ public class swipeme : MonoBehaviour {
 	
 	private Vector2 start_pos;
 	private Vector2 end_pos;
-	private int myTouchCount = 1;
+	private int touchIndex = 1;
 	public float smoothTime = 200f;
 	private Vector3 velocity = Vector3.zero;
 	private Vector3 velocity2 = Vector3.zero;
 	private Vector3 velocity3 = Vector3.zero;
-	private bool flagg = true;
+	private bool canSwipe = true;
 	public  Transform target1;
 	public  Transform target2;
 	public  Transform target3;
@@ -50,7 +50,7 @@ public class swipeme : MonoBehaviour {
 		target2.position = Vector3.SmoothDamp(target2.position, position2, ref velocity2, smoothTime);
 		target3.position = Vector3.SmoothDamp(target3.position, position3, ref velocity3, smoothTime);
 	
-		if(flagg){
+		if(canSwipe){
 			for(int i=0; i<Input.touchCount; i++)
 			{
 				touch = Input.GetTouch(i);
@@ -59,26 +59,26 @@ public class swipeme : MonoBehaviour {
 				if(Physics.Raycast(myRay,out hit))
 				{
 					if(touch.phase == TouchPhase.Began){
-						myTouchCount = i;
-						flagg=true;
+						touchIndex = i;
+						canSwipe=true;
 						start_pos = touch.deltaPosition;
 					}
 					// deltaPosition is movement since the previous frame, so the swipe is judged
 					// by the last Moved frame, not the total distance travelled.
 					if(touch.phase == TouchPhase.Moved){
-						myTouchCount = i;
+						touchIndex = i;
 						end_pos = touch.deltaPosition;
 					}
 					if(touch.phase == TouchPhase.Stationary){
-						myTouchCount = i;
+						touchIndex = i;
 						// A finger held still clears both values, so pausing before release
 						// cancels the swipe.
 						start_pos = Vector2.zero;
 						end_pos=Vector2.zero;
 					}
-					if(touch.phase == TouchPhase.Ended && i == myTouchCount){
-						flagg=false;
-						StartCoroutine("waitt");
+					if(touch.phase == TouchPhase.Ended && i == touchIndex){
+						canSwipe=false;
+						StartCoroutine("cooldown");
 						
 						// limit 1 allows both directions, 2 only left and 0 only right.
 						if(PlayerPrefs.GetInt("limit") == 1){
@@ -133,10 +133,10 @@ public class swipeme : MonoBehaviour {
 	}
 	
 	
-	IEnumerator waitt()
+	IEnumerator cooldown()
 	{
 		yield return new WaitForSeconds(2.0f);
 		
-		flagg = true;
+		canSwipe = true;
 	}
 }
