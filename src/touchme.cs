@@ -7,14 +7,14 @@ public class touchme : MonoBehaviour {
 	private Ray myRay;
 	public Touch touch;
 	public Camera fixedCam;
-	private int myTouchCount = 1;
+	private int touchIndex = 1;
 	public GameObject gear;
-	private bool temp = true;
-	private bool temp1=true;
+	private bool gearDown = true;
+	private bool awaitingCrash=true;
 	void Start () {
 		
 	}
-	IEnumerator waitanddest(){
+	IEnumerator loadGameOver(){
 		yield return new WaitForSeconds(3.0f);
 		Application.LoadLevel("Game Over");
 	}
@@ -22,11 +22,11 @@ public class touchme : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// temp1 makes a crash start the delayed scene load only once, although the preference
+		// awaitingCrash makes a crash start the delayed scene load only once, although the preference
 		// stays set every frame.
-		if(temp1 && PlayerPrefs.GetString("GameOver")=="Crash"){
-			StartCoroutine("waitanddest");
-			temp1=false;
+		if(awaitingCrash && PlayerPrefs.GetString("GameOver")=="Crash"){
+			StartCoroutine("loadGameOver");
+			awaitingCrash=false;
 		}
 		
 		for(int i=0; i<Input.touchCount; i++)
@@ -38,7 +38,7 @@ public class touchme : MonoBehaviour {
 			{
 				
 				if(touch.phase == TouchPhase.Began){
-					myTouchCount = i;
+					touchIndex = i;
 					
 					
 					if(hit.collider.gameObject==gameObject){
@@ -52,11 +52,11 @@ public class touchme : MonoBehaviour {
 					}
 					
 					if(hit.collider.gameObject.name == gear.name){
-						// temp true means the gear is down, so the first press retracts it and
+						// While the gear is down, a press retracts it and
 						// swaps the two child icons.
-						if(temp == true){
+						if(gearDown){
 							// Vehicle 1, 2 and 3 map to Fighter, Fighter1 and Fighter2; any other
-							// value plays nothing but still flips the icons and temp.
+							// value plays nothing but still flips the icons and gearDown.
 							if(PlayerPrefs.GetInt("Vehicle")==1){
 								GameObject.Find("Fighter").transform.animation.Play("frontwheelin");
 							}
@@ -69,7 +69,7 @@ public class touchme : MonoBehaviour {
 						
 							gear.transform.GetChild(1).transform.gameObject.SetActive(true);
 							gear.transform.GetChild(0).transform.gameObject.SetActive(false);
-							temp=false;
+							gearDown=false;
 						}
 						
 						
@@ -85,13 +85,13 @@ public class touchme : MonoBehaviour {
 							}
 							gear.transform.GetChild(1).transform.gameObject.SetActive(false);
 							gear.transform.GetChild(0).transform.gameObject.SetActive(true);
-							temp=true;
+							gearDown=true;
 						}	
 					}
 					
 				}
 				// Only the touch index that last began counts as a release.
-				if(touch.phase == TouchPhase.Ended && i == myTouchCount){
+				if(touch.phase == TouchPhase.Ended && i == touchIndex){
 					if(hit.collider.gameObject==gameObject){
 						gameObject.GetComponent<SpriteRenderer>().color = Color.white;
 						
