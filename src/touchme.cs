@@ -22,8 +22,8 @@ public class touchme : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// awaitingCrash makes a crash start the delayed scene load only once, although the preference
-		// stays set every frame.
+		// awaitingCrash makes a crash start the delayed scene load only once, although
+		// the preference stays set every frame.
 		if(awaitingCrash && PlayerPrefs.GetString("GameOver")=="Crash"){
 			StartCoroutine("loadGameOver");
 			awaitingCrash=false;
@@ -52,8 +52,7 @@ public class touchme : MonoBehaviour {
 					}
 					
 					if(hit.collider.gameObject.name == gear.name){
-						// While the gear is down, a press retracts it and
-						// swaps the two child icons.
+						// While the gear is down, a press retracts it and swaps the two child icons.
 						if(gearDown){
 							// Vehicle 1, 2 and 3 map to Fighter, Fighter1 and Fighter2; any other
 							// value plays nothing but still flips the icons and gearDown.
